@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DownArrowEffect : MonoBehaviour {
+    
+	// Use this for initialization
+	void Start () {
+        iTween.MoveTo(gameObject, iTween.Hash("position",new Vector3(gameObject.transform.position.x,gameObject.transform.position.y-.2f,0),"easeType",iTween.EaseType.easeOutSine,"time",.5f,"loopType",iTween.LoopType.pingPong));
+	}//start method end
+	
+}//class end
