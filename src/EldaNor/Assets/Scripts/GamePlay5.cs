@@ -278,6 +278,7 @@ public class GamePlay5 : MonoBehaviour
 		CR1.GetComponent<tk2dSpriteAnimator>().Stop();
 		CR2.GetComponent<tk2dSpriteAnimator>().Stop();
 		CR3.GetComponent<tk2dSpriteAnimator>().Stop();
+		GameManager.Instance.CheckHighScore();
 		
 		GameObject.Find("GDTScore").GetComponent<tk2dTextMesh>().text = ""+GameManager.Instance.i_Score;
 		GameObject.Find("GDTHighScore").GetComponent<tk2dTextMesh>().text = ""+PlayerPrefs.GetInt("BEST SCORE PREF",0);
@@ -307,6 +308,7 @@ public class GamePlay5 : MonoBehaviour
 		CR1.GetComponent<tk2dSpriteAnimator>().Stop();
 		CR2.GetComponent<tk2dSpriteAnimator>().Stop();
 		CR3.GetComponent<tk2dSpriteAnimator>().Stop();
+		GameManager.Instance.CheckHighScore();
 		
 		GameObject.Find("GDTScore").GetComponent<tk2dTextMesh>().text = ""+GameManager.Instance.i_Score;
 		GameObject.Find("GDTHighScore").GetComponent<tk2dTextMesh>().text = ""+PlayerPrefs.GetInt("BEST SCORE PREF",0);
@@ -336,6 +338,7 @@ public class GamePlay5 : MonoBehaviour
 		CR1.GetComponent<tk2dSpriteAnimator>().Stop();
 		CR2.GetComponent<tk2dSpriteAnimator>().Stop();
 		CR3.GetComponent<tk2dSpriteAnimator>().Stop();
+		GameManager.Instance.CheckHighScore();
 		
 		GameObject.Find("GDTScore").GetComponent<tk2dTextMesh>().text = ""+GameManager.Instance.i_Score;
 		GameObject.Find("GDTHighScore").GetComponent<tk2dTextMesh>().text = ""+PlayerPrefs.GetInt("BEST SCORE PREF",0);

@@ -14,10 +14,12 @@ public class MainMenu : MonoBehaviour {
         GameObject.Find("ScoreText").GetComponent<tk2dTextMesh>().text = string.Empty + PlayerPrefs.GetInt("BEST SCORE PREF",0);
         GameManager.Instance.b_ExitDialogEnable = false;
         ShowPlayBtn();
+        StartMenuObjects();
         
 	}//start method end
     public void StartMenuObjects()
     {
+        MoveCockrochRtoL();
         
     }//method end
     void MoveCockrochRtoL()
