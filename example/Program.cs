@@ -3,6 +3,7 @@
 // wait SECONDS, click NAME, tap N, escape, show.
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -34,9 +35,9 @@ public static class Program
         {
             Engine.Run(seconds);
         }
-        else if (words[0] == "click" && GameObject.Find(argument) != null)
+        else if (words[0] == "click" && Visible(argument) != null)
         {
-            GameObject.Find(argument).SendMessage("OnMouseUp");
+            Visible(argument).SendMessage("OnMouseUp");
             Engine.Frame();
         }
         else if (words[0] == "tap" && int.TryParse(argument, out int slipper) && GameObject.Find("GamePlay") != null)
@@ -60,9 +61,26 @@ public static class Program
         }
     }//method end
 
+    //the object of that name that a player can see
+    static GameObject Visible(string pName)
+    {
+        return Engine.objects.FirstOrDefault(o => o.name == pName && OnScreen(o.transform));
+    }//method end
+
+    //neither the object nor a parent is off screen (where the dialogs wait, at x 10) or scaled to 0
+    static bool OnScreen(Transform pTransform)
+    {
+        return pTransform == null || (Math.Abs(pTransform.position.x) < 10 && pTransform.localScale.x * pTransform.localScale.y != 0 && OnScreen(pTransform.parent));
+    }//method end
+
     static string Describe(GameObject pObject)
     {
         string line = pObject.name + " position " + pObject.transform.position + " scale " + pObject.transform.localScale;
+        Vector3 rotation = pObject.transform.eulerAngles;
+        if (rotation.x != 0 || rotation.y != 0 || rotation.z != 0)
+        {
+            line += " rotation " + rotation;
+        }
         tk2dTextMesh text = pObject.GetComponent<tk2dTextMesh>();
         tk2dSprite sprite = pObject.GetComponent<tk2dSprite>();
         tk2dSpriteAnimator animator = pObject.GetComponent<tk2dSpriteAnimator>();
@@ -93,13 +111,15 @@ public static class Program
         return gameObject;
     }//method end
 
-    //a button that the scene wires to its target
-    static void Button(string pName, GameObject pTarget, string pAction)
+    //a button on a dialog that the scene wires to its target
+    static GameObject Button(string pName, GameObject pTarget, string pAction, GameObject pDialog)
     {
         tk2dButton button = Make(pName).AddComponent<tk2dButton>();
+        button.transform.parent = pDialog.transform;
         button.viewCamera = tk2dCamera.Instance.camera;
         button.targetObject = pTarget;
         button.ActionUp = pAction;
+        return button.gameObject;
     }//method end
 
     static void Camera()
@@ -124,9 +144,9 @@ public static class Program
         Make("AnimObjLtoR", 4.49f, -3.25f);
         GameObject exitDialog = Make("ExitDialog", 10);
         exitDialog.AddComponent<ExitDialog>();
-        Button("BtnYes", exitDialog, "BtnYes");
-        Button("BtnNo", exitDialog, "BtnNo");
-        Button("BtnRateUs", exitDialog, "RateUs");
+        Button("BtnYes", exitDialog, "BtnYes", exitDialog);
+        Button("BtnNo", exitDialog, "BtnNo", exitDialog);
+        Button("BtnRateUs", exitDialog, "RateUs", exitDialog);
         Make("AdsController").AddComponent<AdsController>();
         Make("MenuObj").AddComponent<MainMenu>();
     }//method end
@@ -148,7 +168,9 @@ public static class Program
             GameObject smoke = Make("ParSmoke" + i, f_Lanes[i - 1], y);
             smoke.AddComponent<Renderer>();
             smoke.AddComponent<ParticleEmitter>();
-            Make("Arrow" + i, f_Lanes[i - 1], 4.5f).AddComponent<tk2dSpriteAnimator>();
+            GameObject arrow = Make("Arrow" + i, f_Lanes[i - 1], 4.5f);
+            arrow.AddComponent<tk2dSpriteAnimator>();
+            arrow.AddComponent<DownArrowEffect>();
         }
         Make("ScoreText").AddComponent<tk2dTextMesh>();
         foreach (string name in new[] { "Ready", "Go", "Perfect", "Good", "Ok" })
@@ -157,27 +179,26 @@ public static class Program
         }
         Make("HitSound").AddComponent<AudioSource>();
         Make("GameOverSound").AddComponent<AudioSource>();
-        foreach (string name in new[] { "GameOverDialog GDT", "EarlyGameOverDialog EDT", "WrongGameOverDialog WDT" })
-        {
-            Make(name.Split(' ')[0], 10);
-            Make(name.Split(' ')[1] + "Score").AddComponent<tk2dTextMesh>();
-            Make(name.Split(' ')[1] + "HighScore").AddComponent<tk2dTextMesh>();
-        }
         GameObject gamePlay = Make("GamePlay");
         T script = gamePlay.AddComponent<T>();
         gamePlay.AddComponent<Gameover>();
-        Button("BtnReplay", gamePlay, "ReplayBtnUp");
-        Button("BtnHome", gamePlay, "HomeBtnUp");
-        Button("BtnRateUs", gamePlay, "RateBtnUp");
+        foreach (string name in new[] { "GameOverDialog GDT", "EarlyGameOverDialog EDT", "WrongGameOverDialog WDT" })
+        {
+            GameObject dialog = Make(name.Split(' ')[0], 10);
+            Make(name.Split(' ')[1] + "Score").AddComponent<tk2dTextMesh>();
+            Make(name.Split(' ')[1] + "HighScore").AddComponent<tk2dTextMesh>();
+            Button("BtnReplay", gamePlay, "ReplayBtnUp", dialog);
+            Button("BtnHome", gamePlay, "HomeBtnUp", dialog);
+            Button("BtnRateUs", gamePlay, "RateBtnUp", dialog);
+        }
         if (typeof(T) == typeof(GamePlay))
         {
-            Make("InsDialog", 0, 0, 0);
-            Make("PlayBtnDialog");
+            Make("PlayBtnDialog").transform.parent = Make("InsDialog", 0, 0, 0).transform;
         }
         if (typeof(T) != typeof(GamePlay5))
         {
-            Make(typeof(T) == typeof(GamePlay) ? "Level2Dialog" : "NextLevel", 10);
-            Button("BtnNext", gamePlay, "LoadNextLevel");
+            GameObject next = Make(typeof(T) == typeof(GamePlay) ? "Level2Dialog" : "NextLevel", 10);
+            Button("BtnNext", gamePlay, "LoadNextLevel", next).AddComponent<ButtonEffect>();
         }
         //the script's GameObject fields, filled as the inspector would
         foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))

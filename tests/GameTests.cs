@@ -48,13 +48,14 @@ public class GameTests : IDisposable
     {
         return Find("CR" + pLane).GetComponent<CockrochData>().isInfected;
     }
-    //the menu's Play, then level n through the next-level buttons
+    //the menu's Play, then level n through what the next-level button sends
     static void ToLevel(int pLevel)
     {
         Do("wait 1.1", "click BtnPlay", "wait 1.1");
         for (int i = 1; i < pLevel; i++)
         {
-            Do("click BtnNext");
+            Find("GamePlay").SendMessage("LoadNextLevel");
+            Do("wait 0.02");
         }
         Do(pLevel == 1 ? "click PlayBtnDialog" : "wait 0.02");
     }
@@ -132,8 +133,21 @@ public class GameTests : IDisposable
         Do("escape", "wait 0.4", "click BtnRateUs", "wait 0.4");
         Assert.Contains(MARKET, printed.ToString());
         Assert.Equal(10, X("ExitDialog"));
-        Do("escape", "click BtnYes");
+        Do("escape", "wait 0.4", "click BtnYes");
         Assert.True(Engine.quit);
+    }
+
+    [Fact]
+    public void ButtonsOnHiddenDialogsCannotBeClicked()
+    {
+        Do("wait 1.1", "click BtnYes");
+        Assert.False(Engine.quit);
+        Assert.Contains("cannot do \"click BtnYes\"", printed.ToString());
+        ToLevel(1);
+        Do("tap " + Bug(0), "click BtnNext", "click BtnReplay", "click PlayBtnDialog", "wait 2.2");
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(100, GameManager.Instance.i_Score);
+        Assert.Equal(1, GameManager.Instance.i_LevelCounter);
     }
 
     [Fact]
@@ -212,12 +226,12 @@ public class GameTests : IDisposable
     public void GameOverButtonsReplayGoHomeAndRate()
     {
         ToLevel(1);
-        Do("tap " + Bug(0), "tap 0", "click BtnRateUs");
+        Do("tap " + Bug(0), "tap 0", "wait 0.4", "click BtnRateUs");
         Assert.Contains(MARKET, printed.ToString());
         Do("click BtnReplay", "wait 0.02");
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(0, GameManager.Instance.i_Score);
-        Do("click BtnHome", "wait 1.1");
+        Do("tap 2", "wait 0.4", "click BtnHome", "wait 1.1");
         Assert.Equal(0, Application.loadedLevel);
         Assert.True(BannerView.showing);
         Assert.Equal("100", Text("ScoreText"));
@@ -286,7 +300,7 @@ public class GameTests : IDisposable
     {
         AdsHandler.Instance.interstitial = null;
         int created = BannerView.created;
-        Do("wait 1.1", "click BtnPlay", "click BtnHome", "wait 1.1");
+        Do("wait 1.1", "click BtnPlay", "tap 2", "wait 0.4", "click BtnHome", "wait 1.1");
         Assert.Equal(created + 1, BannerView.created);
         Assert.True(BannerView.showing);
         AdsHandler.Instance.ShowChartboost();
@@ -299,21 +313,17 @@ public class GameTests : IDisposable
     public void EffectsLoopAndOneMusicObjectIsKept()
     {
         GameObject music = Find("BgSound");
-        GameObject arrow = new GameObject("Arrow");
-        arrow.AddComponent<DownArrowEffect>();
-        GameObject button = new GameObject("Button");
-        button.AddComponent<ButtonEffect>();
-        Do("wait 0.2");
-        Assert.True(button.transform.eulerAngles.z < 0);
-        Do("wait 0.3");
-        Assert.True(arrow.transform.position.y < -0.15f);
-        Assert.True(button.transform.eulerAngles.z > 0);
-        Do("wait 0.5");
-        Assert.True(arrow.transform.position.y > -0.05f);
-        Do("wait 0.5");
+        Do("wait 1.6");
         Assert.True(Find("BtnPlay").transform.localScale.x > 1.05f);
         Assert.True(Find("BtnFun").transform.localScale.x < 1);
-        Do("click BtnPlay", "click BtnHome", "wait 0.1");
+        Do("click BtnPlay", "wait 0.2");
+        Assert.True(Find("BtnNext").transform.eulerAngles.z < 0);
+        Do("wait 0.3");
+        Assert.True(Find("Arrow1").transform.position.y < 4.35f);
+        Assert.True(Find("BtnNext").transform.eulerAngles.z > 0);
+        Do("wait 0.5");
+        Assert.True(Find("Arrow1").transform.position.y > 4.45f);
+        Do("tap 2", "wait 0.4", "click BtnHome", "wait 0.1");
         Assert.Same(music, Find("BgSound"));
         Assert.Single(Engine.objects, o => o.name == "BgSound");
     }
