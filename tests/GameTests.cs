@@ -203,6 +203,7 @@ public class GameTests : IDisposable
         Assert.Equal("100", Text("GDTScore"));
         Assert.Equal("100", Text("EDTHighScore"));
         Assert.Equal(shown + 1, InterstitialAd.shown);
+        Assert.False(Shows("Good"));
         AdsHandler.Instance.AdmobAdsFlag = false;
         Do("click BtnReplay", "wait 1.1", "click PlayBtnDialog", "tap 1");
         Assert.Equal(shown + 1, InterstitialAd.shown);
@@ -220,6 +221,16 @@ public class GameTests : IDisposable
         Do("wait 1.5");
         Assert.True(GameManager.Instance.b_IsGameOver);
         Assert.Equal(0, X("GameOverDialog"));
+        //a tap while the last round's rating shows: the game is over and the next level stays shut
+        Do("click BtnReplay", "wait 1.1", "click PlayBtnDialog");
+        for (int round = 1; round <= 7; round++)
+        {
+            PlayRound();
+        }
+        Assert.True(Shows("Perfect"));
+        Do("tap 1", "wait 1.5");
+        Assert.Equal(0, X("EarlyGameOverDialog"));
+        Assert.Equal(10, X("Level2Dialog"));
     }
 
     [Fact]
@@ -264,6 +275,32 @@ public class GameTests : IDisposable
     }
 
     [Fact]
+    public void Level2TapsWithNoBugRunningAreTooEarlyAfterAnInfectedBugRanOff()
+    {
+        ToLevel(2);
+        //the first bug, infected, has run off: a second tap on the smashed one is too early
+        int lane = Bug(1);
+        Do("tap " + lane, "tap " + lane, "wait 0.4");
+        Assert.Equal(100, GameManager.Instance.i_Score);
+        Assert.Equal(0, X("EarlyGameOverDialog"));
+        Assert.False(Shows("Good"));
+    }
+
+    [Fact]
+    public void Level3CountsSmashesRightAtTheStartAndATapBeforeTheNextRoundIsTooEarly()
+    {
+        ToLevel(3);
+        //smashes as the bugs start still end the round; the next one begins with no bug running
+        PlayRound(-3.86f);
+        Assert.True(Shows("Ready"));
+        Do("tap 1", "wait 0.4");
+        Assert.Equal(0, X("EarlyGameOverDialog"));
+        //the round that the game over cut short never ends: the pace stays
+        Do("wait 10.5");
+        Assert.Equal(1.2f, GameManager.Instance.f_TimerCr, 3);
+    }
+
+    [Fact]
     public void Level3AnimatesArrowsScores200AndOpensNextLevelAfterTenRounds()
     {
         ToLevel(3);
@@ -293,6 +330,7 @@ public class GameTests : IDisposable
         Assert.Equal(0, X("WrongGameOverDialog"));
         Assert.Equal(3 * pPoints, PlayerPrefs.GetInt("BEST SCORE PREF"));
         Assert.Equal("" + 3 * pPoints, Text("WDTHighScore"));
+        Assert.False(Shows("Perfect"));
     }
 
     [Fact]

@@ -193,7 +193,9 @@ public class GamePlay2 : MonoBehaviour {
 
 		//Post level
 		yield return new WaitForSeconds(2);
-		LevelComplete();
+		if(!GameManager.Instance.b_IsGameOver){
+			LevelComplete();
+		}
 	}
 
 	private void MoveCockRoch(GameObject pObject){		
@@ -305,7 +307,7 @@ public class GamePlay2 : MonoBehaviour {
 			if(!GameManager.Instance.b_IsGameOver){
 				ShowReady();
 			}
-		}else{
+		}else if(!GameManager.Instance.b_IsGameOver){
 			iTween.MoveTo(GameObject.Find("NextLevel"), iTween.Hash("x", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
 		}
 	}
@@ -315,6 +317,16 @@ public class GamePlay2 : MonoBehaviour {
 	}
 
 	private void GameOver1 (GameObject pObject){
+		//A COCKROCH THAT RUNS OFF IS NO LONGER RUNNING
+		if(pObject == CR1){
+			GameManager.Instance.b_CR1Running = false;
+		}
+		if(pObject == CR2){
+			GameManager.Instance.b_CR2Running = false;
+		}
+		if(pObject == CR3){
+			GameManager.Instance.b_CR3Running = false;
+		}
 		//NEW GAME OVER
 		if(pObject.GetComponent<CockrochData>().isInfected == false){
 			if(GameObject.Find("BgSound").audio.isPlaying){			

@@ -126,7 +126,10 @@ public class GamePlay3 : MonoBehaviour {
 		}
 		
 		yield return new WaitForSeconds(2f);
-		LevelComplete();
+		if (!GameManager.Instance.b_IsGameOver)
+		{
+			LevelComplete();
+		}
 	}
 	
 	void MoveCockRoch(GameObject pObject)
@@ -283,7 +286,7 @@ public class GamePlay3 : MonoBehaviour {
 				ShowReady();
 			}
 		}
-		else
+		else if (!GameManager.Instance.b_IsGameOver)
 		{	
 			iTween.MoveTo(GameObject.Find("NextLevel"), iTween.Hash("x", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
 		}

@@ -7,7 +7,7 @@ public class ArrowEffect : MonoBehaviour {
         
         if (transform.name == "Egg4" || transform.name == "Egg5")
         {
-            iTween.ScaleTo(gameObject, iTween.Hash("x", gameObject.transform.localScale.x-.05, "y", gameObject.transform.localScale.x - .05, "loopType", iTween.LoopType.pingPong, "time", .2f, "easeType", iTween.EaseType.linear));
+            iTween.ScaleTo(gameObject, iTween.Hash("x", gameObject.transform.localScale.x-.05, "y", gameObject.transform.localScale.y - .05, "loopType", iTween.LoopType.pingPong, "time", .2f, "easeType", iTween.EaseType.linear));
         }//if end
         else
         {

@@ -114,7 +114,10 @@ public class GamePlay4 : MonoBehaviour {
 
         yield return new WaitForSeconds(2);
 
-        LevelComplete();
+        if (GameManager.Instance.b_IsGameOver == false)
+        {
+            LevelComplete();
+        }
     }
 
     private void MoveCockRoch(GameObject pObject)
@@ -248,7 +251,7 @@ public class GamePlay4 : MonoBehaviour {
                 ShowReady();
             }
         }
-        else
+        else if (GameManager.Instance.b_IsGameOver == false)
         {
             iTween.MoveTo(GameObject.Find("NextLevel"), iTween.Hash("x", 0.0f, "easetype", iTween.EaseType.linear, "time", 1.0f));
         }

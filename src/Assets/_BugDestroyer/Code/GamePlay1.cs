@@ -214,7 +214,10 @@ public class GamePlay1 : MonoBehaviour
                 break;
         }
         yield return new WaitForSeconds(2.0f);
-        LevelComplete();
+        if (!GameManager.Instance.b_IsGameOver)
+        {
+            LevelComplete();
+        }
     }
     void MoveCockRoch(GameObject pObject)
     {
@@ -284,7 +287,7 @@ public class GamePlay1 : MonoBehaviour
                         MoveSlipper(GameObject.Find("ParSmoke" + pNum), GameObject.Find("Splash" + pNum));
                         GameManager.Instance.i_Score += 200;
                         ScoreText.GetComponent<tk2dTextMesh>().text = string.Empty + GameManager.Instance.i_Score;
-                        if ((GameObject.Find("CR" + pNum).transform.position.y >= -3.16f) && (GameObject.Find("CR" + pNum).transform.position.y <= -0.58f))
+                        if ((GameObject.Find("CR" + pNum).transform.position.y >= -3.86f) && (GameObject.Find("CR" + pNum).transform.position.y <= -0.58f))
                         {
                             GameManager.Instance.f_LevelAverage = GameManager.Instance.f_LevelAverage + 10f;
                         }
@@ -385,7 +388,7 @@ public class GamePlay1 : MonoBehaviour
                 ShowReady();
             }
         }
-        else
+        else if (!GameManager.Instance.b_IsGameOver)
         {
              iTween.MoveTo(GameObject.Find("NextLevel"), iTween.Hash
          ("x",0.0f,
@@ -401,6 +404,19 @@ public class GamePlay1 : MonoBehaviour
     void GameOver1(GameObject pObject)
     {
         Debug.Log("GameOVer1" );
+        //a bug that runs off is no longer running
+        if (pObject == CR1)
+        {
+            GameManager.Instance.b_CR1Running = false;
+        }
+        if (pObject == CR2)
+        {
+            GameManager.Instance.b_CR2Running = false;
+        }
+        if (pObject == CR3)
+        {
+            GameManager.Instance.b_CR3Running = false;
+        }
         if (!pObject.GetComponent<CockrochData>().isInfected)
         {
          

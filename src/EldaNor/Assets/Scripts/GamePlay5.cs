@@ -116,7 +116,10 @@ public class GamePlay5 : MonoBehaviour
 			break;
 		}
 		yield return new WaitForSeconds(2.0f);
-		LevelComplete();
+		if(!GameManager.Instance.b_IsGameOver)
+		{
+			LevelComplete();
+		}
 	}
 	
 	private void MoveCockRoch(GameObject pObject)

@@ -92,7 +92,10 @@ public class GamePlay : MonoBehaviour {
 
          }
          yield return new WaitForSeconds(2f);
-         LevelComplete();
+         if (!GameManager.Instance.b_IsGameOver)
+         {
+             LevelComplete();
+         }
 
      }
      void MoveCockRoch(GameObject pObject)
@@ -205,7 +208,7 @@ public class GamePlay : MonoBehaviour {
                 ShowReady();
             }
         }//if ti handle level complete
-        else
+        else if (!GameManager.Instance.b_IsGameOver)
         {
             iTween.MoveTo(GameObject.Find("Level2Dialog"), iTween.Hash("x", 0f, "easetype", iTween.EaseType.linear,"time",1f));
         }
