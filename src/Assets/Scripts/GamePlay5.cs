@@ -68,7 +68,7 @@ public class GamePlay5 : MonoBehaviour
 	{
 		GameManager.Instance.i_LevelCounter++;
 		yield return new WaitForSeconds(3.0f);
-		switch(GameManager.Instance.Aoi_CockrochNo[(int)0])
+		switch(GameManager.Instance.Aoi_CockrochNo[0])
 		{
 		case 1:
 			GameManager.Instance.i_CurrentBug = 1;
@@ -84,7 +84,7 @@ public class GamePlay5 : MonoBehaviour
 			break;
 		}
 		yield return new WaitForSeconds(2.0f);
-		switch(GameManager.Instance.Aoi_CockrochNo[(int)1])
+		switch(GameManager.Instance.Aoi_CockrochNo[1])
 		{
 		case 1:
 			GameManager.Instance.i_CurrentBug = 1;
@@ -100,7 +100,7 @@ public class GamePlay5 : MonoBehaviour
 			break;
 		}
 		yield return new WaitForSeconds(1.0f);
-		switch(GameManager.Instance.Aoi_CockrochNo[(int)2])
+		switch(GameManager.Instance.Aoi_CockrochNo[2])
 		{
 		case 1:
 			GameManager.Instance.i_CurrentBug = 1;
@@ -261,7 +261,7 @@ public class GamePlay5 : MonoBehaviour
 	
 	private float GetLevelAverage()
 	{
-		return (float)GameManager.Instance.f_LevelAverage/(float)3;
+		return GameManager.Instance.f_LevelAverage/3;
 	}
 	
 	void GameOver()

@@ -398,8 +398,7 @@ public class GamePlay1 : MonoBehaviour
     }
     float GetLevelAverage()
     {
-        float value = GameManager.Instance.f_LevelAverage / 3.0f;
-        return value;
+        return GameManager.Instance.f_LevelAverage / 3.0f;
     }
     void GameOver1(GameObject pObject)
     {
